@@ -188,6 +188,8 @@ public class GamePlay : MonoBehaviour
 
 
 		CarNumber = PlayerPrefs.GetInt ("car");
+		currentlevel = PlayerPrefs.GetInt ("CurrentLevel", 1);
+		levelname = PlayerPrefs.GetInt ("Car" + CarNumber + "Level") + 1;
 
 		loadGameAssets ();
 
@@ -436,7 +438,7 @@ public class GamePlay : MonoBehaviour
 
 	public void getMoreLife ()
 	{
-		if (!GameStart) {
+		if (!GameStart && lastUi != 1) {
 			return;
 		}
 		Players [CarNumber - 1].GetComponent<Rigidbody> ().drag = 0.05f;
@@ -453,6 +455,7 @@ public class GamePlay : MonoBehaviour
 			tempObj = new int[]{ 5, 9 };
 			SetActiveItem (tempObj);
 			lastUi = 5;
+			GameStart = true;
 		} else {
 			levelFailed ();
 		}
