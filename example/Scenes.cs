@@ -137,12 +137,13 @@ public static class Scenes
 		lot.emptyArea = Spots ("EmptySpot", null, 5);
 		lot.totalCars = 3;
 		Make ("Water", null, typeof(Collider)).tag = "water";
+		Make ("Wall", null, typeof(Collider));
 
 		GameObject cargo = Make ("Cargo", null);
 		root.GetComponent<TrollyManagement> ().objContainer = cargo;
 		Make ("TrolleyBed", null, typeof(CountObject), typeof(Collider));
-		Make ("Box1", cargo, typeof(Collider)).tag = "D_obj";
-		Make ("Box2", cargo, typeof(Collider)).tag = "D_obj";
+		Make ("Box1", null, typeof(Collider)).tag = "D_obj";
+		Make ("Box2", null, typeof(Collider)).tag = "D_obj";
 		Make ("Hitch", null, typeof(JointTrolly), typeof(Collider));
 		Make ("Trolly", null, typeof(Collider)).tag = "trolly";
 	}
