@@ -134,6 +134,8 @@ public static class Scenes
 		models.SetActive (false);
 		FillBG lot = Make ("ParkedCars", null).AddComponent<FillBG> ();
 		lot.cars = new GameObject[] { Make ("Sedan", models, typeof(Collider)), Make ("Van", models, typeof(Collider)) };
+		foreach (GameObject model in lot.cars)
+			model.tag = "Player";
 		lot.emptyArea = Spots ("EmptySpot", null, 5);
 		lot.totalCars = 3;
 		Make ("Water", null, typeof(Collider)).tag = "water";

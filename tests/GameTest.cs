@@ -53,4 +53,16 @@ public abstract class GameTest
 	{
 		Do ("enter Car1 ParkingTrigger", "speed Car1 0", "wait 3");
 	}
+
+	// Fills the level's three spots; each new target must be a spot not yet filled.
+	protected static void ParkAll ()
+	{
+		Transform area = GameObject.Find ("ParkingArea").transform;
+		Vector3[] targets = new Vector3[3];
+		for (int i = 0; i < 3; i++) {
+			targets [i] = area.position;
+			Park ();
+		}
+		Assert.Equal (3, targets.Distinct ().Count ());
+	}
 }

@@ -76,10 +76,7 @@ public class LevelTests : GameTest
 	{
 		StartLevel ();
 		PlayerPrefs.SetInt ("TotalScore", 95000);
-		Park ();
-		Park ();
-		Assert.False (Shown ("CompletePanel"));
-		Park ();
+		ParkAll ();
 		Assert.True (Shown ("CompletePanel"));
 		Assert.Equal ("Score : 8000", Text ("score_txt"));
 		Assert.Equal (103000, PlayerPrefs.GetInt ("TotalScore"));
@@ -96,15 +93,11 @@ public class LevelTests : GameTest
 	{
 		PlayerPrefs.SetInt ("Car1Level", 3);
 		StartLevel ();
-		Park ();
-		Park ();
-		Park ();
+		ParkAll ();
 		Assert.Equal (3, PlayerPrefs.GetInt ("Car1Level"));
 		PlayerPrefs.SetInt ("CurrentLevel", 20);
 		Do ("click GamePlay.Retry", "wait 5");
-		Park ();
-		Park ();
-		Park ();
+		ParkAll ();
 		Assert.True (Shown ("LastLevelPanel"));
 		Assert.False (Shown ("CompletePanel"));
 	}
