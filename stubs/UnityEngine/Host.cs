@@ -171,9 +171,11 @@ namespace UnityEngine
 		internal static void Send (Component c, string message, params object[] arguments)
 		{
 			MethodInfo m;
+			if (!(c is MonoBehaviour))
+				return;
 			if (!methods.TryGetValue ((c.GetType (), message), out m))
 				methods [(c.GetType (), message)] = m = c.GetType ().GetMethod (message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if (m == null || !(c is MonoBehaviour))
+			if (m == null)
 				return;
 			try {
 				m.Invoke (c, m.GetParameters ().Length == 0 ? null : arguments);
