@@ -64,9 +64,10 @@ public class RandomCarParking : MonoBehaviour
 		do {
 			targetSpot = Random.Range (0, taken.Length);
 		} while (taken [targetSpot]);
+		Transform spot = parkingSpots.transform.GetChild (targetSpot);
 		Transform area = parkingTrigger.transform.GetChild (0);
-		area.position = parkingSpots.transform.GetChild (targetSpot).position;
-		area.rotation = parkingSpots.transform.GetChild (targetSpot).rotation;
+		area.position = spot.position;
+		area.rotation = spot.rotation;
 		area.gameObject.SetActive (true);
 	}
 }
