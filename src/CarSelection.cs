@@ -35,8 +35,8 @@ public class CarSelection : MonoBehaviour
 		}
 				gameState ();
 				carNumber = 1;
+				totalBG = 2;
 				checkLockIcon ();
-				totalBG = 2;			
 				
 		}
 		void Update ()

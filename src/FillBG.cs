@@ -62,7 +62,7 @@ public class FillBG : MonoBehaviour
 		randomNumber =Random.Range (0, emptyArea.transform.childCount);
 
 		_newValue = true;
-		for (int i = 0; i < newvalue.Length; i++) {
+		for (int i = 0; i < nextValue; i++) {
 			if (randomNumber == newvalue [i]) {
 				_newValue = false;
 			}

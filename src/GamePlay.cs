@@ -365,6 +365,9 @@ public class GamePlay : MonoBehaviour
 		if (lastUi == 9) {
 			tempObj = new int[]{ 5, 9 };
 			SetActiveItem (tempObj);
+		} else if (lastUi == 3) {
+			tempObj = new int[]{ 5, 9, 10 };
+			SetActiveItem (tempObj);
 		} else {
 			tempObj = new int[]{ lastUi };
 			SetActiveItem (tempObj);

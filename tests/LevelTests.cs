@@ -166,6 +166,8 @@ public class LevelTests : GameTest
 	public void PauseResumeTheWarningPanelAndTheMenuButtons ()
 	{
 		StartLevel ();
+		Do ("key Escape", "click GamePlay.warning_cancel");
+		Assert.True (Shown ("HUDPanel") && Shown ("TutorialPanel"));
 		Do ("wait 3", "click GamePlay.Pause");
 		Assert.True (Shown ("PausePanel"));
 		Assert.Equal (0, Time.timeScale);
@@ -221,6 +223,12 @@ public class LevelTests : GameTest
 		lot.changeRotation = true;
 		lot.genrateVehicle (1);
 		Assert.Contains (lot.transform.GetChild (3).eulerAngles.y, new[] { 90f, 270f });
+		FillBG full = new GameObject ("FullLot").AddComponent<FillBG> ();
+		full.cars = lot.cars;
+		full.emptyArea = lot.emptyArea;
+		full.totalCars = 5;
+		Do ("wait 0.02");
+		Assert.Equal (5, Enumerable.Range (0, 5).Select (i => full.transform.GetChild (i).position.x).Distinct ().Count ());
 	}
 
 	[Fact]

@@ -99,7 +99,10 @@ public class MenuTests : GameTest
 	[Fact]
 	public void LockedCarsStayShortCoinsOpenTheStoreUpgradesStopAtFiveAndBackLeaves ()
 	{
-		Do ("load Vehicleselect", "click CarSelection.right_bttn", "click CarSelection.Drive_bttn", "click CarSelection.Buy_bttn", "wait 0.1");
+		Do ("load Vehicleselect");
+		Assert.Equal ("0", Text ("Price"));
+		Assert.True (Shown ("Buy"));
+		Do ("click CarSelection.right_bttn", "click CarSelection.Drive_bttn", "click CarSelection.Buy_bttn", "wait 0.1");
 		Assert.Equal ("Vehicleselect", Scene);
 		Assert.True (Shown ("StorePanel"));
 		PlayerPrefs.SetInt ("Coin", 1000000);
