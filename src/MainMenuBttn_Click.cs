@@ -24,7 +24,7 @@ public class MainMenuBttn_Click : MonoBehaviour
 				if (_isLoginOnce != "True") {
 						PlayerPrefs.SetString ("_isLoginOnce", "True");
 						PlayerPrefs.SetFloat ("SFXVolumeLevel", 1.0f);
-						PlayerPrefs.SetFloat ("VolumeLevel", .5f);
+						PlayerPrefs.SetFloat ("VolumeLevel", DefaultVolumeLevel);
 				
 
 						PlayerPrefs.SetString ("AD", "True");
