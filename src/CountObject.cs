@@ -3,11 +3,11 @@ using UnityEngine;
 public class CountObject : MonoBehaviour
 {
 	
-	TrollyManagement _GamePlay;
+	TrollyManagement trollyData;
 
 	void Start ()
 	{
-		_GamePlay = FindObjectOfType (typeof(TrollyManagement)) as TrollyManagement;
+		trollyData = FindObjectOfType (typeof(TrollyManagement)) as TrollyManagement;
 	}
 	
 	// Update is called once per frame
@@ -27,12 +27,12 @@ public class CountObject : MonoBehaviour
 			if (collider.gameObject.transform.parent != null) {
 
 				collider.gameObject.transform.parent = null;
-			_GamePlay.totalObjectsLeft--;
+			trollyData.totalObjectsLeft--;
 
 
 
 			
-				_GamePlay.CheckTarget ();
+				trollyData.CheckTarget ();
 			}
 		
 		}
@@ -46,13 +46,13 @@ public class CountObject : MonoBehaviour
 
 		// Entering re-parents the object under objContainer when one exists and counts it back in.
 		if (collider.gameObject.tag == "D_obj") {
-			if (_GamePlay.objContainer) {
-				collider.gameObject.transform.parent = _GamePlay.objContainer.transform;
+			if (trollyData.objContainer) {
+				collider.gameObject.transform.parent = trollyData.objContainer.transform;
 			}
 			
 			
-			_GamePlay.totalObjectsLeft++;
-			_GamePlay.updateGameStatus ();
+			trollyData.totalObjectsLeft++;
+			trollyData.updateGameStatus ();
 		}
 
 
