@@ -5,18 +5,18 @@ public class Parking_Buttom : MonoBehaviour
 
 		public Parking_Buttom ()
 		{}
-		public void OnTriggerEnter (Collider ParkingArea)
+		public void OnTriggerEnter (Collider collider)
 		{
 				
-				if (ParkingArea.gameObject.tag == "Player") {
+				if (collider.gameObject.tag == "Player") {
 						ParkingTrigger.Isouter_ButtomCollider = true;
 				}
 		}
 		
-		public void OnTriggerExit (Collider ParkingArea)
+		public void OnTriggerExit (Collider collider)
 		{
 				
-				if (ParkingArea.gameObject.tag == "Player") {					
+				if (collider.gameObject.tag == "Player") {					
 						ParkingTrigger.Isouter_ButtomCollider = false;
 
 				}

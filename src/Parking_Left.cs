@@ -9,18 +9,18 @@ public class Parking_Left : MonoBehaviour
 		}
 		
 		
-		public void OnTriggerEnter (Collider ParkingArea)
+		public void OnTriggerEnter (Collider collider)
 		{
 				
-				if (ParkingArea.gameObject.tag == "Player") {
+				if (collider.gameObject.tag == "Player") {
 						ParkingTrigger.Isouter_LeftCollider = true;
 				}
 		}
 		
-		public void OnTriggerExit (Collider ParkingArea)
+		public void OnTriggerExit (Collider collider)
 		{
 				
-				if (ParkingArea.gameObject.tag == "Player") {
+				if (collider.gameObject.tag == "Player") {
 				   
 						ParkingTrigger.Isouter_LeftCollider = false;
 

@@ -8,18 +8,18 @@ public class Parking_Top : MonoBehaviour
 
 		}
 		
-		public void OnTriggerEnter (Collider ParkingArea)
+		public void OnTriggerEnter (Collider collider)
 		{
 				
-				if (ParkingArea.gameObject.tag == "Player") {
+				if (collider.gameObject.tag == "Player") {
 						ParkingTrigger.Isouter_topCollider = true;
 				}
 		}
 		
-		public void OnTriggerExit (Collider ParkingArea)
+		public void OnTriggerExit (Collider collider)
 		{
 				
-				if (ParkingArea.gameObject.tag == "Player") {
+				if (collider.gameObject.tag == "Player") {
 						ParkingTrigger.Isouter_topCollider = false;
 
 
