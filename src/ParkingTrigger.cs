@@ -53,20 +53,20 @@ public class ParkingTrigger : MonoBehaviour
 				}
 		}
   
-		public void OnTriggerEnter (Collider ParkingArea)
+		public void OnTriggerEnter (Collider collider)
 		{
 				
-				if (ParkingArea.gameObject.tag == "Player") {
+				if (collider.gameObject.tag == "Player") {
 						IsinnerCollider = true;
 						parked = false;
 						Debug.Log (parked);
 				}
 		}
 		
-		public void OnTriggerExit (Collider ParkingArea)
+		public void OnTriggerExit (Collider collider)
 		{
 				
-				if (ParkingArea.gameObject.tag == "Player") {
+				if (collider.gameObject.tag == "Player") {
 						IsinnerCollider = false;
 						Debug.Log ("carExit");
 				}
