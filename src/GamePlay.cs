@@ -42,7 +42,7 @@ public class GamePlay : MonoBehaviour
 
 	ADadmob Ad;
 
-	Text Distance_Text;
+	Text level_txt;
 	bool
 		sceneLoaded;
 	bool
@@ -53,7 +53,7 @@ public class GamePlay : MonoBehaviour
 	int totalParking;
 	int
 		totalParked;
-	int levelname;
+	int unlockedLevel;
 	int[]
 		tempObj;
 	int lastUi;
@@ -189,7 +189,7 @@ public class GamePlay : MonoBehaviour
 
 		CarNumber = PlayerPrefs.GetInt ("car");
 		currentlevel = PlayerPrefs.GetInt ("CurrentLevel", 1);
-		levelname = PlayerPrefs.GetInt ("Car" + CarNumber + "Level") + 1;
+		unlockedLevel = PlayerPrefs.GetInt ("Car" + CarNumber + "Level") + 1;
 
 		loadGameAssets ();
 
@@ -260,7 +260,7 @@ public class GamePlay : MonoBehaviour
 
 
 		parking_txt.text = ("P : " + ParkingAreaLeft);
-		Distance_Text.text = ("LEVEL : " + currentlevel);
+		level_txt.text = ("LEVEL : " + currentlevel);
 	}
 
 	public void tutorial ()
@@ -345,10 +345,10 @@ public class GamePlay : MonoBehaviour
 		Coin_txt = GameObject.Find ("coin_txt").GetComponent<Text> ();
 		Coin_txt.resizeTextMaxSize = 12;
 
-		Distance_Text = GameObject.Find ("Distance_mesh").GetComponent<Text> ();
-		Distance_Text.resizeTextForBestFit = true;
-		Distance_Text.resizeTextMaxSize = 12;
-		Distance_Text.horizontalOverflow = HorizontalWrapMode.Overflow;
+		level_txt = GameObject.Find ("Distance_mesh").GetComponent<Text> ();
+		level_txt.resizeTextForBestFit = true;
+		level_txt.resizeTextMaxSize = 12;
+		level_txt.horizontalOverflow = HorizontalWrapMode.Overflow;
 		updateStatus ();
 
 
@@ -607,7 +607,7 @@ public class GamePlay : MonoBehaviour
 		PlayerVehicle.GetComponent<Rigidbody> ().drag = 5;
 		// Progress advances only when the level being played is the furthest unlocked one for this
 		// car.
-		if (levelname == currentlevel && currentlevel < 20) {
+		if (unlockedLevel == currentlevel && currentlevel < 20) {
 			if (CarNumber == 1) {
 				int value = PlayerPrefs.GetInt ("Car1Level");
 				PlayerPrefs.SetInt ("Car1Level", value + 1);
