@@ -114,7 +114,7 @@ public class GamePlay : MonoBehaviour
 		sceneLoaded = false;
 
 		levelDone = 0;
-		StartCoroutine (Initializ ());
+		StartCoroutine (Initialize ());
 		soundhandler = transform.GetComponent<soundControll> ();
 		soundhandler.sound_ ();
 
@@ -176,7 +176,7 @@ public class GamePlay : MonoBehaviour
 	/// start sprites, then enable play. GameStart stays false until then, so collisions do no
 	/// damage during the intro.
 	/// </summary>
-	IEnumerator Initializ ()
+	IEnumerator Initialize ()
 	{
 
 		trollyData = GetComponent<TrollyManagement> ();

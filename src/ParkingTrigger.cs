@@ -26,10 +26,10 @@ public class ParkingTrigger : MonoBehaviour
 				parking = (GamePlay)Object.FindObjectOfType (typeof(GamePlay));
 				parked = false;
 				bg = transform.parent.gameObject.transform.GetChild (0).transform;
-				StartCoroutine (Initializ ());   
+				StartCoroutine (Initialize ());   
 		}
 		
-		IEnumerator Initializ ()
+		IEnumerator Initialize ()
 		{
 				yield return new WaitForSeconds (1f);			
 				Destroy (transform.parent.gameObject.GetComponent ("Rigidbody"));
