@@ -295,10 +295,7 @@ public class GamePlay : MonoBehaviour
 
 	public void coinCollect ()
 	{
-		int totalCoins = 0;
-		totalCoins = PlayerPrefs.GetInt ("Coin", 0);
-		totalCoins = totalCoins + 100;
-		PlayerPrefs.SetInt ("Coin", totalCoins);
+		PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin", 0) + 100);
 
 		updateStatus ();
 
@@ -445,15 +442,13 @@ public class GamePlay : MonoBehaviour
 			return;
 		}
 		Players [CarNumber - 1].GetComponent<Rigidbody> ().drag = 0.05f;
-		int curCoin = 0;
 
 		// Life can only be bought while the fail panel (lastUi 1) is showing. Otherwise the level
 		// fails.
 		if (PlayerPrefs.GetInt ("Coin") >= 100 && lastUi == 1) {
 
 			life++;
-			curCoin = PlayerPrefs.GetInt ("Coin");
-			PlayerPrefs.SetInt ("Coin", curCoin - 100);
+			PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin") - 100);
 			updateStatus ();
 			tempObj = new int[]{ 5, 9 };
 			SetActiveItem (tempObj);
@@ -487,12 +482,10 @@ public class GamePlay : MonoBehaviour
 		}
 
 		Players [CarNumber - 1].GetComponent<Rigidbody> ().drag = 0.05f;
-		int curCoin = 0;
 		// Costs 100 coins for 20 more seconds, and ends the level when coins are short.
 		if (PlayerPrefs.GetInt ("Coin") >= 100) {
 			timer.timeLeft = timer.timeLeft + 20;
-			curCoin = PlayerPrefs.GetInt ("Coin");
-			PlayerPrefs.SetInt ("Coin", curCoin - 100);
+			PlayerPrefs.SetInt ("Coin", PlayerPrefs.GetInt ("Coin") - 100);
 			updateStatus ();
 			tempObj = new int[]{ 5, 9 };
 			SetActiveItem (tempObj);
