@@ -138,8 +138,8 @@ public class GamePlay : MonoBehaviour
 
 		}
 
-		// Escape toggles warning panel 8 and freezes time. Closing it restores the panel set for
-		// lastUi, where 9 and 3 both stand for the in-game HUD sets.
+		// Escape toggles warning panel 8 and freezes time. Closing it runs warning_cancel, which
+		// restores the panel set for lastUi, where 9 and 3 both stand for the in-game HUD sets.
 		if (Input.GetKeyDown (KeyCode.Escape)) {
 
 			if (sceneLoaded) {
@@ -152,17 +152,7 @@ public class GamePlay : MonoBehaviour
 					SetActiveItem (tempObj);
 					Time.timeScale = 0f;
 				} else {
-					Time.timeScale = 1;
-					if (lastUi == 9) {
-						tempObj = new int[]{ 5, 9 };
-						SetActiveItem (tempObj);
-					} else if (lastUi == 3) {
-						tempObj = new int[]{ 5, 9, 10 };
-						SetActiveItem (tempObj);
-					} else {
-						tempObj = new int[]{ lastUi };
-						SetActiveItem (tempObj);
-					}
+					warning_cancel ();
 				}
 			}
 
